@@ -1,0 +1,9 @@
+[System.Serializable]
+public class collisionsound : UnityEngine.MonoBehaviour {
+    public collisionsound() {
+    }
+    /// <summary>
+    /// Plays the attached AudioSource on each new contact, so the object needs an AudioSource.
+    /// </summary>
+    public virtual void OnCollisionEnter(UnityEngine.Collision coll) => audio.Play();
+}
