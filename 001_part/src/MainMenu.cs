@@ -71,7 +71,7 @@ public class MainMenu : MonoBehaviour {
 				float frameVelocity = Mathf.Lerp(scrollVelocity,0,t);
 				scrollPosition.y += frameVelocity * Time.deltaTime; // velocity is in pixels per second
 				
-				if(t >= inertiaDuration) {
+				if(t >= 1f) {
 					scrollVelocity = 0f;
 				}
 			}

@@ -213,7 +213,11 @@ public class ImageDisplayXYHorizontal : MonoBehaviour
                 var guiColor = GUI.color;
                 guiColor.a = alpha;
                 GUI.color = guiColor;
-                GUI.DrawTexture(new Rect(startPosX, this.imgRect.y, this.imgRect.width, this.imgRect.height), this.img[(int) Mathf.Round(this.swipeCtrl.smoothValue.x)]);
+                if (GUI.Button(new Rect(startPosX, this.imgRect.y, this.imgRect.width, this.imgRect.height), this.img[(int) Mathf.Round(this.swipeCtrl.smoothValue.x)], string.Empty))
+                {
+                    // A click starts the level shown, with the pages mapped as in Start.
+                    Application.LoadLevel((((Application.loadedLevel - 0x1e) * 0xc) + 0x1) + ((int) Mathf.Round(this.swipeCtrl.smoothValue.x)));
+                }
             }
             // The previous picture shows only for a negative offset, with alpha equal to the
             // distance, e.g. 0.2 at offset -0.2. The a > 0 test skips it otherwise.

@@ -13,7 +13,7 @@ public class loadlevel : UnityEngine.MonoBehaviour
 
 	public UnityEngine.Rect windowRect;
 
-	public PlayerCar_Script player;
+	public KeyboardCarController player;
 
 	public Score score;
 
@@ -35,8 +35,14 @@ public class loadlevel : UnityEngine.MonoBehaviour
 
 	private bool isLevelFinished;
 
+	/// <summary>
+	/// Time.timeScale and AudioListener.volume survive scene loads, so a level loaded after a
+	/// finished run, or from the main menu after a pause, would otherwise start frozen or silent.
+	/// </summary>
 	public virtual void Start()
 	{
+		UnityEngine.Time.timeScale = 1;
+		UnityEngine.AudioListener.volume = 1;
 	}
 
 	/// <summary>
