@@ -22,7 +22,7 @@ public static class Program
             {
                 host.Do(line);
             }
-            catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException || e is NullReferenceException)
+            catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
             {
                 Console.WriteLine("not understood: " + line);
             }
