@@ -73,10 +73,11 @@ public class Host
                     deltaTime = step
                 };
                 // A new finger takes the lowest free id; a finger already down is the one nearest to where the touch came from.
-                var free = fingers.Where(f => Input.touches.All(t => t.fingerId != f.Key)).ToList();
+                var taken = Input.touches.Select(t => t.fingerId).ToList();
+                var free = fingers.Where(f => !taken.Contains(f.Key)).ToList();
                 var from = touch.position - touch.deltaPosition;
                 touch.fingerId = touch.phase == TouchPhase.Began || free.Count == 0
-                    ? Enumerable.Range(0, 10).First(i => !fingers.ContainsKey(i) && Input.touches.All(t => t.fingerId != i))
+                    ? Enumerable.Range(0, 10).First(i => !fingers.ContainsKey(i) && !taken.Contains(i))
                     : free.OrderBy(f => Math.Abs(f.Value.x - from.x) + Math.Abs(f.Value.y - from.y)).First().Key;
                 if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) fingers.Remove(touch.fingerId);
                 else fingers[touch.fingerId] = touch.position;
@@ -126,7 +127,7 @@ public class Host
 
     private void Frame()
     {
-        foreach (var wheel in Engine.objects.SelectMany(o => o.components).OfType<WheelCollider>()) wheel.rpm = rpm;
+        foreach (var wheel in Engine.Components().OfType<WheelCollider>()) wheel.rpm = rpm;
         Engine.Frame(step);
     }
 
@@ -134,7 +135,7 @@ public class Host
     {
         if (Engine.screen.Count == 0) print("nothing drawn since the load: run a frame");
         Engine.screen.ForEach(print);
-        foreach (var component in Engine.objects.SelectMany(o => o.components))
+        foreach (var component in Engine.Components())
         {
             if (component is GUITexture gui && gui.enabled) print("GUITexture \"" + gui.name + "\" " + gui.pixelInset);
             if (component is Camera camera && camera.enabled) print("Camera \"" + camera.name + "\"");

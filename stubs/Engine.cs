@@ -44,7 +44,8 @@ namespace UnityEngine
             foreach (var component in Components()) component.Call("Awake");
         }
 
-        private static List<Component> Components() => objects.SelectMany(o => o.components).ToList();
+        /// <summary>Every component of the scene, in the order made.</summary>
+        public static List<Component> Components() => objects.SelectMany(o => o.components).ToList();
 
         /// <summary>Start before a script's first Update, Update on each enabled script, then OnGUI; a load takes effect at the end.</summary>
         public static void Frame(float step)
