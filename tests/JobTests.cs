@@ -16,8 +16,8 @@ public class JobTests
     [Fact]
     public void ScoresListSavedTimesScrollCoastAndLogATappedRow()
     {
-        var game = new Game(0, prefs: "Level 3 0.25").Do("click 100 170", "frame", "frame");
-        Assert.True(Game.Shows("Label \"Level 3  0 : 25\" (40, 130, 720 x 40)"));
+        var game = new Game(0, prefs: new[] { "Level 3 0.25", "Level 4 0.1" }).Do("click 100 170", "frame", "frame");
+        Assert.True(Game.Shows("Label \"Level 3  0 : 25\" (40, 130, 720 x 40)") && Game.Shows("Level 4  0 : 10"));
         game.Do("touch began 300 330", "frame", "touch ended 300 330", "frame");
         Assert.Contains("log Player selected row 2", game.heard);
         var menu = Game.Get<MainMenu>("Menu");
@@ -63,7 +63,7 @@ public class JobTests
     public void FinishSavesTheTimedRunShowsTheStarsAndReplaysOrContinues()
     {
         var game = new Game(5).Do("frame 90", "hit Finish", "frame");
-        Assert.Equal(0.1f, PlayerPrefs.GetFloat("Level 5"));
+        Assert.Equal(0.01f, PlayerPrefs.GetFloat("Level 5"));
         Assert.Equal(0, Time.timeScale);
         Assert.True(Game.Shows("Box \"LEVEL COMPLETE\""));
         Assert.True(Game.Shows("DrawTexture \"3 stars\""));
@@ -84,6 +84,10 @@ public class JobTests
         Assert.True(wheel.motorTorque > 0);
         Assert.Equal(fullLock * 5 / 6, wheel.steerAngle, 3);
         Assert.Equal(60 * 2.71f / 200 + (level < 25 ? 0.2f : 0.4f), Game.Get<AudioSource>("Car").pitch, 3);
+        game.Do("touch stationary 700 200", "touch moved 150 90 10 0", "frame");
+        Assert.True(wheel.motorTorque > 0);
+        game.Do("touch moved 702 201 2 1", "touch stationary 150 90", "frame");
+        Assert.True(wheel.motorTorque > 0);
         game.Do("touch began 600 80", "frame");
         Assert.True(wheel.motorTorque < 0);
         game.Do("touch ended 140 90", "frame", "frame");
@@ -104,6 +108,8 @@ public class JobTests
         game.Do("touch ended 127.5 32.5", "frame 30");
         Assert.Equal(0, Game.Get<elmevo6change>("steerwheel1").finalangle);
         Assert.False(Game.Shows("turned"));
+        game.Do("touch began 300 132.5", "frame", "touch moved 240 132.5 -60 0", "frame", "touch moved 237 150 -3 17.5", "frame");
+        Assert.Equal(-9, Game.Get<elmevo6change>("steerwheel1").finalangle);
     }
 
     [Fact]

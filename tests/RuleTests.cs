@@ -8,10 +8,10 @@ public class RuleTests
     [Theory]
     [InlineData(5, 0, 29, "3 stars")]
     [InlineData(5, 0, 30, "2 stars")]
-    [InlineData(5, 0, 5, "1 star")]
+    [InlineData(5, 0, 50, "1 star")]
     [InlineData(5, 0, 0, null)]
     [InlineData(15, 0, 39, "3 stars")]
-    [InlineData(15, 0, 4, "2 stars")]
+    [InlineData(15, 0, 40, "2 stars")]
     [InlineData(15, 1, 0, "1 star")]
     [InlineData(26, 1, 59, "3 stars")]
     [InlineData(26, 2, 0, "2 stars")]
@@ -71,7 +71,7 @@ public class RuleTests
         Assert.Equal((1, 0), (Score.minutes, Score.seconds));
         Score.seconds = 7;
         Score.saveScore();
-        Assert.Equal(1.7f, PlayerPrefs.GetFloat("Level 7"));
+        Assert.Equal(1.07f, PlayerPrefs.GetFloat("Level 7"));
     }
 
     [Fact]

@@ -157,9 +157,10 @@ public class MainMenu : MonoBehaviour {
 		
 		Debug.Log ("Score "+ x);
 		
-		string t = x.ToString();		
+		string t = x.ToString("0.00");		
 		
-		// Shows the decimal point as a separator, e.g. 12.5 becomes "12 : 5".
+		// Shows the decimal point as a separator, with the seconds in two digits, e.g. 12.5 becomes
+		// "12 : 50".
 		string k = t.Replace(".", " : ");
 		
 		return k;

@@ -21,8 +21,8 @@ public class Score : UnityEngine.MonoBehaviour {
     }
     /// <summary>
     /// Stores the run under "Level " plus the scene index, read as minutes.seconds, for example
-    /// 1 minute and 5 seconds as 1.5.
+    /// 1 minute and 5 seconds as 1.05.
     /// </summary>
-    public static void saveScore() => UnityEngine.PlayerPrefs.SetFloat("Level " + UnityEngine.Application.loadedLevel, UnityScript.Lang.UnityBuiltins.parseFloat(minutes + "." + seconds));
+    public static void saveScore() => UnityEngine.PlayerPrefs.SetFloat("Level " + UnityEngine.Application.loadedLevel, UnityScript.Lang.UnityBuiltins.parseFloat(minutes + "." + seconds.ToString("00")));
     public static void resetTimer() => fraction = 0f;
 }

@@ -53,12 +53,14 @@ public class TouchCarAlternate : MonoBehaviour
 	
 	public void Update()
 	{
+		// Drive comes afresh each frame from the pedals held, so a steering finger leaves it alone.
+		this.moveCar = 0;
 		for(int i = 0; i < UnityEngine.Input.touchCount; i++)
 		{
 			UnityEngine.Touch touch = UnityEngine.Input.GetTouch(i);
-			// The last matching touch wins. Any touch that is moving or ending sets moveCar to 0,
-			// even one on the steering control.
-			if(touch.phase == UnityEngine.TouchPhase.Began || touch.phase == UnityEngine.TouchPhase.Stationary)
+			// The last matching touch wins. A finger that is down, still or sliding, presses the pedal
+			// under it; a lifted one presses none.
+			if(touch.phase == UnityEngine.TouchPhase.Began || touch.phase == UnityEngine.TouchPhase.Moved || touch.phase == UnityEngine.TouchPhase.Stationary)
 			{
 				if(this.forwardControl.GetScreenRect().Contains(touch.position))
 				{
@@ -87,10 +89,6 @@ public class TouchCarAlternate : MonoBehaviour
 					this.BackLeftWheel.brakeTorque = 0f;
 					this.BackRightWheel.brakeTorque = 0f;
 				}
-			}
-			else
-			{
-				this.moveCar = 0;
 			}
 		}
 		

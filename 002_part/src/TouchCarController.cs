@@ -53,12 +53,15 @@ public class TouchCarController : MonoBehaviour
 	
 	public void Update()
 	{
+		// Drive comes afresh each frame from the pedals held, so a steering finger leaves it alone.
+		this.moveCar = 0;
 		for(int i = 0; i < UnityEngine.Input.touchCount; i++)
 		{
 			UnityEngine.Touch touch = UnityEngine.Input.GetTouch(i);
 			// Touches are handled in order and each may overwrite moveCar, so the last matching
-			// touch wins. A touch in any other phase, moving included, sets it to 0.
-			if(touch.phase == UnityEngine.TouchPhase.Began || touch.phase == UnityEngine.TouchPhase.Stationary)
+			// touch wins. A finger that is down, still or sliding, presses the pedal under it; a lifted
+			// one presses none.
+			if(touch.phase == UnityEngine.TouchPhase.Began || touch.phase == UnityEngine.TouchPhase.Moved || touch.phase == UnityEngine.TouchPhase.Stationary)
 			{
 				if(this.forwardControl.GetScreenRect().Contains(touch.position))
 				{
@@ -88,10 +91,6 @@ public class TouchCarController : MonoBehaviour
 					this.BackLeftWheel.brakeTorque = 0f;
 					this.BackRightWheel.brakeTorque = 0f;
 				}
-			}
-			else
-			{
-				this.moveCar = 0;
 			}
 		}
 		

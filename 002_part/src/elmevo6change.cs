@@ -85,7 +85,7 @@ using UnityEngine;
 									if (angletpos1 < 0) angletpos1 = 360 + angletpos1;
 									angletpos1final = angletpos1;       
 									}
-				      if(!touchrect.Contains(mypos) ) 
+				      if(!touchrect.Contains(mypos) && mytouch.fingerId == fingerid) 
 				       fingerid = -1;
 					}
 				
@@ -129,11 +129,16 @@ using UnityEngine;
 				   if(touchrect.Contains(mypos)){
 				   returning = false;
 				   fingerid = mytouch.fingerId;
+				   // A finger that slid on from outside steers from where it is now, not from the
+				   // angle an earlier gesture left.
+				   Vector2 t1 = mypos-pivotpoint;
+				   angletpos1final = Mathf.Atan2(t1.y,t1.x)*57.29578f;
+				   if (angletpos1final < 0) angletpos1final = 360 + angletpos1final;
 				   }
 				   }
 				
 				if (mytouch.phase == TouchPhase.Ended || mytouch.phase == TouchPhase.Canceled) if  (mytouch.fingerId == fingerid && 
-								touchrect.Contains(mypos) || touchrect.Contains(mypos)) {				
+								touchrect.Contains(mypos)) {				
 				fingerid = -1;
 				returning = true;
 				}	

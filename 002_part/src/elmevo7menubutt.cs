@@ -36,9 +36,8 @@ public class elmevo7menubutt : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			// Small layout with 90-pixel buttons, used only when both dimensions are under 1900 by
-			// 1000.
-			if (UnityEngine.Screen.width < 1900 && UnityEngine.Screen.height < 1000)
+			// Small layout with 90-pixel buttons, used on every screen the large layout is not.
+			if (UnityEngine.Screen.width <= 1910 || UnityEngine.Screen.height <= 1010)
 			{
 				if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 220, UnityEngine.Screen.height - 120, 90, 90), this.facebook, string.Empty))
 				{

@@ -58,9 +58,9 @@ public class loadlevel : UnityEngine.MonoBehaviour
 		Score.saveScore();
 		// Display text, for example 1 minute and 20 seconds gives "1 : 20".
 		this.currentScore = RuntimeServices.op_Addition(RuntimeServices.op_Addition(Score.minutes, " : "), Score.seconds);
-		// The time is read as a float by joining the two values with a dot. For example, 0 minutes
-		// and 25 seconds gives "0.25", which is 0.25.
-		this.recentScore = UnityBuiltins.parseFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Score.minutes, "."), Score.seconds));
+		// The time is read as a float by joining the two values with a dot, the seconds in two
+		// digits. For example, 0 minutes and 25 seconds gives "0.25", and 5 seconds "0.05".
+		this.recentScore = UnityBuiltins.parseFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Score.minutes, "."), Score.seconds.ToString("00")));
 		// Zeroed only after both strings above have been built from these values.
 		Score.minutes = 0;
 		Score.seconds = 0;
