@@ -53,7 +53,8 @@ public class TouchCarAlternate : MonoBehaviour
 	
 	public void Update()
 	{
-		// Drive comes afresh each frame from the pedals held, so a steering finger leaves it alone.
+		// Drive comes afresh each frame from the pedals held, so a steering finger leaves it alone
+		// and with no touches the car coasts; brake torque stays as last set.
 		this.moveCar = 0;
 		for(int i = 0; i < UnityEngine.Input.touchCount; i++)
 		{
@@ -90,12 +91,6 @@ public class TouchCarAlternate : MonoBehaviour
 					this.BackRightWheel.brakeTorque = 0f;
 				}
 			}
-		}
-		
-		// No touches means no drive torque, though brake torque is left as set.
-		if(UnityEngine.Input.touchCount == 0)
-		{
-			this.moveCar = 0;
 		}
 		
 		// E.g. at 8 m/s drag is 2, lighter than TouchCarController.

@@ -53,7 +53,8 @@ public class TouchCarController : MonoBehaviour
 	
 	public void Update()
 	{
-		// Drive comes afresh each frame from the pedals held, so a steering finger leaves it alone.
+		// Drive comes afresh each frame from the pedals held, so a steering finger leaves it alone
+		// and with no touches the car coasts; brake torque stays as last set.
 		this.moveCar = 0;
 		for(int i = 0; i < UnityEngine.Input.touchCount; i++)
 		{
@@ -92,12 +93,6 @@ public class TouchCarController : MonoBehaviour
 					this.BackRightWheel.brakeTorque = 0f;
 				}
 			}
-		}
-		
-		// With no touches the car coasts, but any brake torque already set remains.
-		if(UnityEngine.Input.touchCount == 0)
-		{
-			this.moveCar = 0;
 		}
 		
 		// E.g. at 9 m/s drag is 3.
