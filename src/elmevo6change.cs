@@ -81,7 +81,7 @@ using UnityEngine;
 									tpos1=mypos;
 									fingerid = mytouch.fingerId;
 									Vector2 t1 = tpos1-pivotpoint;
-									angletpos1 = Mathf.Atan2(t1.y,t1.x)*57.29578f;
+									angletpos1 = Mathf.Atan2(t1.y,t1.x)*Mathf.Rad2Deg;
 									if (angletpos1 < 0) angletpos1 = 360 + angletpos1;
 									angletpos1final = angletpos1;       
 									}
@@ -95,7 +95,7 @@ using UnityEngine;
                                   if(touchrect.Contains(mypos) && mytouch.fingerId == fingerid ) {
 									 tpos2=mypos;
 									Vector2 t2 = tpos2-pivotpoint;
-									angletpos2 = Mathf.Atan2(t2.y,t2.x)*57.29578f;
+									angletpos2 = Mathf.Atan2(t2.y,t2.x)*Mathf.Rad2Deg;
 									if (angletpos2 < 0) angletpos2 = 360 + angletpos2;
 									angletpos2final = angletpos2;
 									angletpos3final = angletpos2final-angletpos1final;
@@ -132,7 +132,7 @@ using UnityEngine;
 				   // A finger that slid on from outside steers from where it is now, not from the
 				   // angle an earlier gesture left.
 				   Vector2 t1 = mypos-pivotpoint;
-				   angletpos1final = Mathf.Atan2(t1.y,t1.x)*57.29578f;
+				   angletpos1final = Mathf.Atan2(t1.y,t1.x)*Mathf.Rad2Deg;
 				   if (angletpos1final < 0) angletpos1final = 360 + angletpos1final;
 				   }
 				   }
