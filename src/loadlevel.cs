@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 /// <summary>
@@ -57,10 +56,10 @@ public class loadlevel : UnityEngine.MonoBehaviour
 		// zeroed a few lines below.
 		Score.saveScore();
 		// Display text, for example 1 minute and 20 seconds gives "1 : 20".
-		this.currentScore = RuntimeServices.op_Addition(RuntimeServices.op_Addition(Score.minutes, " : "), Score.seconds);
+		this.currentScore = Score.minutes + " : " + Score.seconds;
 		// The time is read as a float by joining the two values with a dot, the seconds in two
 		// digits. For example, 0 minutes and 25 seconds gives "0.25", and 5 seconds "0.05".
-		this.recentScore = UnityBuiltins.parseFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Score.minutes, "."), Score.seconds.ToString("00")));
+		this.recentScore = UnityBuiltins.parseFloat(Score.minutes + "." + Score.seconds.ToString("00"));
 		// Zeroed only after both strings above have been built from these values.
 		Score.minutes = 0;
 		Score.seconds = 0;
@@ -112,19 +111,19 @@ public class loadlevel : UnityEngine.MonoBehaviour
 				// stars.
 				if (UnityEngine.Application.loadedLevel > 12 && UnityEngine.Application.loadedLevel <= 24)
 				{
-					if (!(UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Level ", UnityEngine.Application.loadedLevel)) <= 0) && !(UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Level ", UnityEngine.Application.loadedLevel)) >= 0.4f))
+					if (!(UnityEngine.PlayerPrefs.GetFloat("Level " + UnityEngine.Application.loadedLevel) <= 0) && !(UnityEngine.PlayerPrefs.GetFloat("Level " + UnityEngine.Application.loadedLevel) >= 0.4f))
 					{
 						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 210, UnityEngine.Screen.height / 2 - 150, 400, 90), this.star3);
 					}
 					else
 					{
-						if (!(UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Level ", UnityEngine.Application.loadedLevel)) < 0.4f) && !(UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Level ", UnityEngine.Application.loadedLevel)) >= 1f))
+						if (!(UnityEngine.PlayerPrefs.GetFloat("Level " + UnityEngine.Application.loadedLevel) < 0.4f) && !(UnityEngine.PlayerPrefs.GetFloat("Level " + UnityEngine.Application.loadedLevel) >= 1f))
 						{
 							UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 210, UnityEngine.Screen.height / 2 - 150, 400, 90), this.star2);
 						}
 						else
 						{
-							if (!(UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Level ", UnityEngine.Application.loadedLevel)) < 1f))
+							if (!(UnityEngine.PlayerPrefs.GetFloat("Level " + UnityEngine.Application.loadedLevel) < 1f))
 							{
 								UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 210, UnityEngine.Screen.height / 2 - 150, 400, 90), this.star1);
 							}
@@ -135,19 +134,19 @@ public class loadlevel : UnityEngine.MonoBehaviour
 				// up to 3 gets two, and 3 or more gets one.
 				if (UnityEngine.Application.loadedLevel > 24)
 				{
-					if (!(UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Level ", UnityEngine.Application.loadedLevel)) <= 0) && !(UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Level ", UnityEngine.Application.loadedLevel)) >= 2f))
+					if (!(UnityEngine.PlayerPrefs.GetFloat("Level " + UnityEngine.Application.loadedLevel) <= 0) && !(UnityEngine.PlayerPrefs.GetFloat("Level " + UnityEngine.Application.loadedLevel) >= 2f))
 					{
 						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 210, UnityEngine.Screen.height / 2 - 150, 400, 90), this.star3);
 					}
 					else
 					{
-						if (!(UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Level ", UnityEngine.Application.loadedLevel)) < 2f) && !(UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Level ", UnityEngine.Application.loadedLevel)) >= 3f))
+						if (!(UnityEngine.PlayerPrefs.GetFloat("Level " + UnityEngine.Application.loadedLevel) < 2f) && !(UnityEngine.PlayerPrefs.GetFloat("Level " + UnityEngine.Application.loadedLevel) >= 3f))
 						{
 							UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 210, UnityEngine.Screen.height / 2 - 150, 400, 90), this.star2);
 						}
 						else
 						{
-							if (!(UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Level ", UnityEngine.Application.loadedLevel)) < 3f))
+							if (!(UnityEngine.PlayerPrefs.GetFloat("Level " + UnityEngine.Application.loadedLevel) < 3f))
 							{
 								UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 210, UnityEngine.Screen.height / 2 - 150, 400, 90), this.star1);
 							}
@@ -194,19 +193,19 @@ public class loadlevel : UnityEngine.MonoBehaviour
 				}
 				if (UnityEngine.Application.loadedLevel > 12 && UnityEngine.Application.loadedLevel <= 24)
 				{
-					if (!(UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Level ", UnityEngine.Application.loadedLevel)) <= 0) && !(UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Level ", UnityEngine.Application.loadedLevel)) >= 0.4f))
+					if (!(UnityEngine.PlayerPrefs.GetFloat("Level " + UnityEngine.Application.loadedLevel) <= 0) && !(UnityEngine.PlayerPrefs.GetFloat("Level " + UnityEngine.Application.loadedLevel) >= 0.4f))
 					{
 						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 300, UnityEngine.Screen.height / 2 - 300, 600, 150), this.star3);
 					}
 					else
 					{
-						if (!(UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Level ", UnityEngine.Application.loadedLevel)) < 0.4f) && !(UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Level ", UnityEngine.Application.loadedLevel)) >= 1f))
+						if (!(UnityEngine.PlayerPrefs.GetFloat("Level " + UnityEngine.Application.loadedLevel) < 0.4f) && !(UnityEngine.PlayerPrefs.GetFloat("Level " + UnityEngine.Application.loadedLevel) >= 1f))
 						{
 							UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 300, UnityEngine.Screen.height / 2 - 300, 600, 150), this.star2);
 						}
 						else
 						{
-							if (!(UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Level ", UnityEngine.Application.loadedLevel)) < 1f))
+							if (!(UnityEngine.PlayerPrefs.GetFloat("Level " + UnityEngine.Application.loadedLevel) < 1f))
 							{
 								UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 300, UnityEngine.Screen.height / 2 - 300, 600, 150), this.star1);
 							}
@@ -215,19 +214,19 @@ public class loadlevel : UnityEngine.MonoBehaviour
 				}
 				if (UnityEngine.Application.loadedLevel > 24)
 				{
-					if (!(UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Level ", UnityEngine.Application.loadedLevel)) <= 0) && !(UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Level ", UnityEngine.Application.loadedLevel)) >= 2f))
+					if (!(UnityEngine.PlayerPrefs.GetFloat("Level " + UnityEngine.Application.loadedLevel) <= 0) && !(UnityEngine.PlayerPrefs.GetFloat("Level " + UnityEngine.Application.loadedLevel) >= 2f))
 					{
 						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 300, UnityEngine.Screen.height / 2 - 300, 600, 150), this.star3);
 					}
 					else
 					{
-						if (!(UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Level ", UnityEngine.Application.loadedLevel)) < 2f) && !(UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Level ", UnityEngine.Application.loadedLevel)) >= 3f))
+						if (!(UnityEngine.PlayerPrefs.GetFloat("Level " + UnityEngine.Application.loadedLevel) < 2f) && !(UnityEngine.PlayerPrefs.GetFloat("Level " + UnityEngine.Application.loadedLevel) >= 3f))
 						{
 							UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 300, UnityEngine.Screen.height / 2 - 300, 600, 150), this.star2);
 						}
 						else
 						{
-							if (!(UnityEngine.PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Level ", UnityEngine.Application.loadedLevel)) < 3f))
+							if (!(UnityEngine.PlayerPrefs.GetFloat("Level " + UnityEngine.Application.loadedLevel) < 3f))
 							{
 								UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 300, UnityEngine.Screen.height / 2 - 300, 600, 150), this.star1);
 							}
