@@ -21,28 +21,18 @@ public class CameraSwitcher : MonoBehaviour
             // size and position of the button on various screens (this is just a basic cross-platform support example, more sophisticated scaling is suggested for real apps)           
             Rect rect = button.pixelInset;
             rect.y = Screen.height - 150;
-            button.pixelInset = rect;
-            // Rect is a struct, so each change is made on a copy and only takes effect once it is
-            // assigned back to pixelInset.
-            rect = button.pixelInset;
             rect.x = Screen.width - 100;
+            // Rect is a struct, so the changes are made on a copy and only take effect once it is
+            // assigned back to pixelInset.
             button.pixelInset = rect;
         }
         if (Screen.width > 1000 && Screen.height > 590)
         {
             Rect rect = button.pixelInset;
             rect.y = Screen.height - 200;
-            button.pixelInset = rect;
-            rect = button.pixelInset;
             rect.x = Screen.width - 150;
-            button.pixelInset = rect;
-            float width = button.pixelInset.width * 1.5f;
-            rect = button.pixelInset;
-            rect.width = width;
-            button.pixelInset = rect;
-            float height = button.pixelInset.height * 1.5f;
-            rect = button.pixelInset;
-            rect.height = height;
+            rect.width = rect.width * 1.5f;
+            rect.height = rect.height * 1.5f;
             button.pixelInset = rect;
         }
         // Screens over 1900x1000 also passed both earlier checks, so x and y end up set here while
@@ -51,17 +41,9 @@ public class CameraSwitcher : MonoBehaviour
         {
             Rect rect = button.pixelInset;
             rect.y = Screen.height - 300;
-            button.pixelInset = rect;
-            rect = button.pixelInset;
             rect.x = Screen.width - 250;
-            button.pixelInset = rect;
-            float width = button.pixelInset.width * 1.8f;
-            rect = button.pixelInset;
-            rect.width = width;
-            button.pixelInset = rect;
-            float height = button.pixelInset.height * 1.8f;
-            rect = button.pixelInset;
-            rect.height = height;
+            rect.width = rect.width * 1.8f;
+            rect.height = rect.height * 1.8f;
             button.pixelInset = rect;
         }
     }

@@ -194,7 +194,7 @@ public class ImageDisplayXYHorizontal : MonoBehaviour
         // How far the strip sits from the nearest picture, in the range -0.5 to 0.5. At
         // smoothValue 2.3 this is 0.3, so picture 2 shifts left by 0.3 widths.
         var smoothValueOffset = this.swipeCtrl.smoothValue.x - Mathf.Round(this.swipeCtrl.smoothValue.x);
-        var startPosX = (float) this.imgRect.x - (smoothValueOffset * this.imgRect.width);
+        var startPosX = this.imgRect.x - (smoothValueOffset * this.imgRect.width);
         if (this.displayAll)
         {
             for (var i = 0x0; i < this.img.Length; i++)
@@ -209,9 +209,8 @@ public class ImageDisplayXYHorizontal : MonoBehaviour
             {
                 // The nearest picture fades as the swipe moves off it, for example to 0.7 at
                 // offset 0.3.
-                var alpha = 1 - Mathf.Abs(smoothValueOffset);
                 var guiColor = GUI.color;
-                guiColor.a = alpha;
+                guiColor.a = 1 - Mathf.Abs(smoothValueOffset);
                 GUI.color = guiColor;
                 if (GUI.Button(new Rect(startPosX, this.imgRect.y, this.imgRect.width, this.imgRect.height), this.img[(int) Mathf.Round(this.swipeCtrl.smoothValue.x)], string.Empty))
                 {
@@ -221,27 +220,24 @@ public class ImageDisplayXYHorizontal : MonoBehaviour
             }
             // The previous picture shows only for a negative offset, with alpha equal to the
             // distance, e.g. 0.2 at offset -0.2. The a > 0 test skips it otherwise.
-            var alpha2 = -smoothValueOffset;
             var guiColor2 = GUI.color;
-            guiColor2.a = alpha2;
+            guiColor2.a = -smoothValueOffset;
             GUI.color = guiColor2;
             if ((GUI.color.a > 0) && ((Mathf.Round(this.swipeCtrl.smoothValue.x) - 1) >= 0) && ((Mathf.Round(this.swipeCtrl.smoothValue.x) - 1) < this.img.Length))
             {
                 GUI.DrawTexture(new Rect(startPosX - this.imgRect.width, this.imgRect.y, this.imgRect.width, this.imgRect.height), this.img[(int) (Mathf.Round(this.swipeCtrl.smoothValue.x) - 1)]);
             }
             // The next picture mirrors this and shows only for a positive offset.
-            var alpha3 = smoothValueOffset;
             var guiColor3 = GUI.color;
-            guiColor3.a = alpha3;
+            guiColor3.a = smoothValueOffset;
             GUI.color = guiColor3;
             if ((GUI.color.a > 0) && ((Mathf.Round(this.swipeCtrl.smoothValue.x) + 1) < this.img.Length) && ((Mathf.Round(this.swipeCtrl.smoothValue.x) + 1) >= 0))
             {
                 GUI.DrawTexture(new Rect(startPosX + this.imgRect.width, this.imgRect.y, this.imgRect.width, this.imgRect.height), this.img[(int) (Mathf.Round(this.swipeCtrl.smoothValue.x) + 1)]);
             }
             // Restores full opacity so later GUI drawing is not left faded.
-            var alpha4 = 1F;
             var guiColor4 = GUI.color;
-            guiColor4.a = alpha4;
+            guiColor4.a = 1F;
             GUI.color = guiColor4;
         }
                 if (this.debug)

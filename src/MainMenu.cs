@@ -121,8 +121,8 @@ public class MainMenu : MonoBehaviour {
 		}
 		else
 		{
-			Vector2 nonScrollableSize = new Vector2((float)windowRect.width - 2*listMargin.x, 
-                                              (float)windowRect.height - 2*listMargin.y);
+			Vector2 nonScrollableSize = new Vector2(windowRect.width - 2*listMargin.x, 
+                                              windowRect.height - 2*listMargin.y);
        			
 			Rect scrollViewRect = new Rect(listMargin.x, listMargin.y, nonScrollableSize.x, nonScrollableSize.y);
 			// One row height per level, e.g. 10 levels of 40 pixels gives 400.
@@ -153,17 +153,15 @@ public class MainMenu : MonoBehaviour {
 	
 	private string convertFloatIntoString (string key)
 	{
-		float x = PlayerPrefs.GetFloat(key);
+		float savedTime = PlayerPrefs.GetFloat(key);
 		
-		Debug.Log ("Score "+ x);
+		Debug.Log ("Score "+ savedTime);
 		
-		string t = x.ToString("0.00");		
+		string text = savedTime.ToString("0.00");		
 		
 		// Shows the decimal point as a separator, with the seconds in two digits, e.g. 12.5 becomes
 		// "12 : 50".
-		string k = t.Replace(".", " : ");
-		
-		return k;
+		return text.Replace(".", " : ");
 	}
 	
 	private int TouchToRowIndex (Vector2 touchPos) {

@@ -10,20 +10,17 @@ public class TouchRotator : UnityEngine.MonoBehaviour {
     public TouchRotator() => fingerid = -1;
     public virtual void Update() {
         if (UnityEngine.Input.touchCount == 1) {
-            UnityEngine.Vector2 touchPosition;
-            UnityEngine.Quaternion rotation;
             // Only a single-finger drag turns the object, and only while it is inside rect or
             // rect2.
             if (UnityEngine.Input.GetTouch(0).phase == UnityEngine.TouchPhase.Moved) {
                 touch = UnityEngine.Input.GetTouch(0);
-                touchPosition = UnityEngine.Input.GetTouch(0).position;
+                UnityEngine.Vector2 touchPosition = UnityEngine.Input.GetTouch(0).position;
                 fingerid = touch.fingerId;
                 if (rect.Contains(touchPosition) || rect2.Contains(touchPosition)) {
                     // A 10-pixel drag with xSpeed 5 adds 10 * 5 * 0.02 = 1 degree of yaw; y is
                     // never changed here.
                     x += touch.deltaPosition.x * xSpeed * 0.02f;
-                    rotation = UnityEngine.Quaternion.Euler(y, x, 0f);
-                    transform.rotation = rotation;
+                    transform.rotation = UnityEngine.Quaternion.Euler(y, x, 0f);
                 }
             }
         }
