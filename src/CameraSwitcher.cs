@@ -7,10 +7,6 @@ public class CameraSwitcher : MonoBehaviour
     public Camera camera2;
     public GUITexture button;
 
-    public CameraSwitcher()
-    {
-    }
-
     public virtual void Start()
     {
         cameraMain.enabled = true;

@@ -1,7 +1,5 @@
 [System.Serializable]
 public class collisionsound : UnityEngine.MonoBehaviour {
-    public collisionsound() {
-    }
     /// <summary>
     /// Plays the attached AudioSource on each new contact, so the object needs an AudioSource.
     /// </summary>

@@ -1,7 +1,5 @@
 [System.Serializable]
 public class exit : UnityEngine.MonoBehaviour {
-    public exit() {
-    }
     public virtual void Start() {
     }
     public virtual void Update() {

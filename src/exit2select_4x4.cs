@@ -1,7 +1,5 @@
 [System.Serializable]
 public class exit2select_4x4 : UnityEngine.MonoBehaviour {
-    public exit2select_4x4() {
-    }
     public virtual void Update() {
         if (UnityEngine.Input.GetKey(UnityEngine.KeyCode.Escape)) {
             // Resets the shared timer before loading build index 32, so the next run starts at

@@ -1,7 +1,5 @@
 [System.Serializable]
 public class exit2select_Practice : UnityEngine.MonoBehaviour {
-    public exit2select_Practice() {
-    }
     public virtual void Update() {
         if (UnityEngine.Input.GetKey(UnityEngine.KeyCode.Escape)) {
             // Resets the shared timer before loading build index 30, so the next run starts at
