@@ -147,9 +147,9 @@ using UnityEngine;
         
 	public void OnGUI () {
 		// The saved matrix is restored so that other GUI drawing is not rotated.
-		Matrix4x4 om =  GUI.matrix;
+		Matrix4x4 savedMatrix =  GUI.matrix;
 		GUIUtility.RotateAroundPivot(finalangle,pivotpoint);
 		GUI.DrawTexture(rect,wheel);
-		GUI.matrix=om;
+		GUI.matrix=savedMatrix;
 	}
 }
