@@ -220,25 +220,25 @@ public class ImageDisplayXYHorizontal : MonoBehaviour
             }
             // The previous picture shows only for a negative offset, with alpha equal to the
             // distance, e.g. 0.2 at offset -0.2. The a > 0 test skips it otherwise.
-            var guiColor2 = GUI.color;
-            guiColor2.a = -smoothValueOffset;
-            GUI.color = guiColor2;
+            var previousColor = GUI.color;
+            previousColor.a = -smoothValueOffset;
+            GUI.color = previousColor;
             if ((GUI.color.a > 0) && ((Mathf.Round(this.swipeCtrl.smoothValue.x) - 1) >= 0) && ((Mathf.Round(this.swipeCtrl.smoothValue.x) - 1) < this.img.Length))
             {
                 GUI.DrawTexture(new Rect(startPosX - this.imgRect.width, this.imgRect.y, this.imgRect.width, this.imgRect.height), this.img[(int) (Mathf.Round(this.swipeCtrl.smoothValue.x) - 1)]);
             }
             // The next picture mirrors this and shows only for a positive offset.
-            var guiColor3 = GUI.color;
-            guiColor3.a = smoothValueOffset;
-            GUI.color = guiColor3;
+            var nextColor = GUI.color;
+            nextColor.a = smoothValueOffset;
+            GUI.color = nextColor;
             if ((GUI.color.a > 0) && ((Mathf.Round(this.swipeCtrl.smoothValue.x) + 1) < this.img.Length) && ((Mathf.Round(this.swipeCtrl.smoothValue.x) + 1) >= 0))
             {
                 GUI.DrawTexture(new Rect(startPosX + this.imgRect.width, this.imgRect.y, this.imgRect.width, this.imgRect.height), this.img[(int) (Mathf.Round(this.swipeCtrl.smoothValue.x) + 1)]);
             }
             // Restores full opacity so later GUI drawing is not left faded.
-            var guiColor4 = GUI.color;
-            guiColor4.a = 1F;
-            GUI.color = guiColor4;
+            var opaqueColor = GUI.color;
+            opaqueColor.a = 1F;
+            GUI.color = opaqueColor;
         }
                 if (this.debug)
         {
