@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>One short test a job of shared/DESIGN.md, through the example's scenes.</summary>
-public class JobTests
+/// <summary>One short test for each thing a player does, through the example's scenes.</summary>
+public class PlayTests
 {
     [Fact]
     public void MainMenuStartOpensTheFirstPageAndExitQuits()
