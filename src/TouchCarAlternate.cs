@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 /// <summary>
 /// Variant of TouchCarController with a lower center of mass, weaker brakes, less drag, a wider

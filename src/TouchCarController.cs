@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 /// <summary>
 /// Throttle comes from on-screen forward, brake and reverse buttons. Steering comes from the saved
